@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Names one of the three axes.
+/// </summary>
+[System.Serializable]
+public enum ConstraintAxis {
+	X,
+	Y,
+	Z
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Kinds of terrain feature.
+/// </summary>
+[System.Serializable]
+public enum FeatureType {
+	Mountains,
+	Hills,
+	Plateaus
+}
