@@ -64,13 +64,12 @@ public class airship : MonoBehaviour
 		
 		
 		
-		// Each frame of steering adds or takes 0.5 degrees of roll, so the roll rate depends on
-		// frame rate.
+		// Steering adds or takes bank degrees of roll per second.
 		if (Input.GetAxis ("Horizontal") > 0) {
-			transform.localEulerAngles = transform.localEulerAngles + new Vector3 (0, 0, 0.5f);
+			transform.localEulerAngles = transform.localEulerAngles + new Vector3 (0, 0, bank * Time.deltaTime);
 		} 
 		else if (Input.GetAxis ("Horizontal") < 0) {
-			transform.localEulerAngles = transform.localEulerAngles - new Vector3 (0, 0, 0.5f);
+			transform.localEulerAngles = transform.localEulerAngles - new Vector3 (0, 0, bank * Time.deltaTime);
 		} 
 		else if (Input.GetAxis ("Horizontal") == 0) {
 			// Euler z reads as 0..360, so 0..180 is one side of the roll and 180..360 the other;

@@ -39,9 +39,9 @@ public class text_fader : MonoBehaviour
     
     public virtual void fade_out()
     {
-        // Alpha drops 0.33 per second, e.g. from 1 to 0.67 after one second; fade_intensity is not
-        // used and alpha may go below zero.
-        transparency = transparency - 0.33F  *  Time.deltaTime;
+        // Alpha drops fade_intensity per second, e.g. from 1 to 0.67 after one second at 0.33; alpha
+        // may go below zero.
+        transparency = transparency - fade_intensity  *  Time.deltaTime;
         renderer.material.SetColor("_Color", new Color(1, 1, 1, transparency));
     }
 }

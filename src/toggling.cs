@@ -16,13 +16,10 @@ public class toggling : MonoBehaviour
     }
     
     /// <summary>
-    /// The toggle's return value only ever sets bt_01_toggle to true, never back to false.
+    /// The toggle's result is kept, so a click sets bt_01_toggle and another clears it.
     /// </summary>
     public virtual void OnGUI()
     {
-        if (GUI.Toggle(new Rect(100, 100, 100, 100), bt_01_toggle, "destroy"))
-        {
-            bt_01_toggle = true;
-        }
+        bt_01_toggle = GUI.Toggle(new Rect(100, 100, 100, 100), bt_01_toggle, "destroy");
     }
 }
