@@ -6,12 +6,11 @@ static class Program
 {
 	const int tiles = 4;
 
-	static T Box<T>(GameObject g, Vector3 size, bool trigger) where T : Collider, new()
+	static void Box(GameObject g, Vector3 size, bool trigger)
 	{
-		T c = g.AddComponent<T>();
+		var c = g.AddComponent<Collider>();
 		c.size = size;
 		c.isTrigger = trigger;
-		return c;
 	}
 
 	static GameObject Node(string name, Vector3 position, Transform parent = null, string tag = "Untagged")
@@ -27,14 +26,14 @@ static class Program
 		GameObject prefab = Engine.Prefab(name);
 		prefab.tag = "waypoint_0" + type;
 		prefab.AddComponent<waypoint_wagon>().type = type;
-		Box<Collider>(prefab, new Vector3(1.2f, 0.5f, 1.2f), true);
+		Box(prefab, new Vector3(1.2f, 0.5f, 1.2f), true);
 		return prefab;
 	}
 
 	static train_segment_waypoint Wagon(int type, float z, GameObject next_segment)
 	{
 		GameObject g = Node("wagon_0" + type, new Vector3(0, 0, z), null, "wagon_0" + type);
-		Box<Collider>(g, Vector3.one, false);
+		Box(g, Vector3.one, false);
 		g.AddComponent<Rigidbody>();
 		var wagon = g.AddComponent<train_segment_waypoint>();
 		wagon.type = type;
@@ -74,7 +73,7 @@ static class Program
 			tile.sound_click = new AudioClip { name = "click" };
 			tile.gameObject.AddComponent<AudioSource>();
 			GameObject piece = Node("piece_" + i, at, tile.transform);
-			Box<Collider>(piece, new Vector3(3, 0.2f, 3), false);
+			Box(piece, new Vector3(3, 0.2f, 3), false);
 			tile.track = pieces[i] = piece.AddComponent<track_piece>();
 			pieces[i].parent = tile;
 			pieces[i].light_up_box = Node("light_up_box_" + i, at, piece.transform);
@@ -83,12 +82,12 @@ static class Program
 			GameObject point = Node("waypoint_" + i, at, piece.transform, "waypoint");
 			point.AddComponent<Renderer>();
 			point.AddComponent<waypoint>();
-			Box<Collider>(point, i < tiles - 1 ? new Vector3(1.2f, 0.1f, 1.2f) : new Vector3(0.4f, 0.1f, 0.4f), true);
+			Box(point, i < tiles - 1 ? new Vector3(1.2f, 0.1f, 1.2f) : new Vector3(0.4f, 0.1f, 0.4f), true);
 		}
 
 		GameObject body = Node("locomotive", Vector3.zero, null, "Player");
 		body.AddComponent<Rigidbody>();
-		Box<Collider>(body, Vector3.one, false);
+		Box(body, Vector3.one, false);
 		body.AddComponent<Renderer>();
 		body.AddComponent<MeshFilter>();
 		var locomotive = body.AddComponent<train_locomotive>();
