@@ -16,7 +16,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None,
         M = 109,
     }
 
