@@ -4,6 +4,7 @@ using System;
 [Serializable]
 public class camera_movement : MonoBehaviour
 {
+	public float speed = 5;
 	public camera_movement() {}
 	public virtual void  Start()
 	{
@@ -16,25 +17,25 @@ public class camera_movement : MonoBehaviour
 		if (!(Input.mousePosition.x > 0))
 			if (!(Input.mousePosition.y > 0))
 			{
-				move("up_left");
+				move("down_left");
 				return;
 			}
 		if (!(Input.mousePosition.x < Screen.width))
 			if (!(Input.mousePosition.y > 0))
 			{
-				move("up_right");
+				move("down_right");
 				return;
 			}
 		if (!(Input.mousePosition.x > 0))
 			if (!(Input.mousePosition.y < Screen.height))
 			{
-				move("down_left");
+				move("up_left");
 				return;
 			}
 		if (!(Input.mousePosition.x < Screen.width))
 			if (!(Input.mousePosition.y < Screen.height))
 			{
-				move("down_right");
+				move("up_right");
 				return;
 			}
 		// Only one edge is reported: left and right take priority over the vertical edges.
@@ -43,31 +44,31 @@ public class camera_movement : MonoBehaviour
 		else if (!(Input.mousePosition.x < Screen.width))
 			move("right");
 		else if (!(Input.mousePosition.y > 0))
-			move("up");
-		else if (!(Input.mousePosition.y < Screen.height))
 			move("down");
+		else if (!(Input.mousePosition.y < Screen.height))
+			move("up");
 	}
 	/// <summary>
 	/// Any string not listed here does nothing.
 	/// </summary>
 	public virtual void  move(System.String type)
 	{
+		float step = speed * Time.deltaTime;
 		if (type == "up")
-			return ;
+			transform.Translate (0, step, 0);
 		if (type == "down")
-			return ;
+			transform.Translate (0, -step, 0);
 		if (type == "left")
-			return ;
+			transform.Translate (-step, 0, 0);
 		if (type == "right")
-			return ;
+			transform.Translate (step, 0, 0);
 		if (type == "up_left")
-			return ;
+			transform.Translate (-step, step, 0);
 		if (type == "up_right")
-			return ;
+			transform.Translate (step, step, 0);
 		if (type == "down_left")
-			return ;
+			transform.Translate (-step, -step, 0);
 		if (type == "down_right")
-		{
-		}
+			transform.Translate (step, -step, 0);
 	}
 }

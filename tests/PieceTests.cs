@@ -213,24 +213,17 @@ public class PieceTests : Scene {
 		Assert.Equal(new Vector3(2, 0.5f, 1.5f), held.transform.position);
 	}
 
-	class edge_probe : camera_movement {
-		public string named;
-		public override void move (string type) {
-			named = type;
-		}
-	}
-
 	[Fact]
-	public void P9_each_screen_edge_and_corner_names_its_direction () {
-		var probe = Node().AddComponent<edge_probe>();
-		var expected = new (float x, float y, string named)[] {
-			(0, 0, "up_left"), (800, 0, "up_right"), (0, 600, "down_left"), (800, 600, "down_right"),
-			(0, 300, "left"), (800, 300, "right"), (400, 0, "up"), (400, 600, "down"), (400, 300, null) };
-		foreach (var (x, y, named) in expected) {
-			probe.named = null;
+	public void P9_the_pointer_at_an_edge_or_corner_pans_the_camera_that_way () {
+		var view = Node().AddComponent<camera_movement>();
+		// each second at an edge adds to where the camera stands
+		var expected = new (float x, float y, float moved_x, float moved_y)[] {
+			(0, 300, -5, 0), (400, 0, -5, -5), (800, 600, 0, 0), (400, 300, 0, 0) };
+		foreach (var (x, y, moved_x, moved_y) in expected) {
 			Input.mousePosition = new Vector3(x, y, 0);
-			Engine.Frame();
-			Assert.Equal(named, probe.named);
+			Engine.Run(1);
+			Assert.Equal(moved_x, view.transform.position.x, 3);
+			Assert.Equal(moved_y, view.transform.position.y, 3);
 		}
 	}
 
