@@ -86,7 +86,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public Renderer renderer => GetComponent<Renderer>();
-        public bool CompareTag(string tag) => this.tag == tag;
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -127,7 +126,7 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-        public bool CompareTag(string tag) => gameObject.CompareTag(tag);
+        public bool CompareTag(string tag) => gameObject.tag == tag;
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
 

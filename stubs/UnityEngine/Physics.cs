@@ -6,15 +6,14 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    // A box of size around the object's position (plus center), whatever the object's rotation.
+    // A box of size around the object's position, whatever the object's rotation.
     public class Collider : Component
     {
         public Vector3 size = Vector3.one;
-        public Vector3 center;
         public bool isTrigger;
 
-        internal Vector3 min => transform.position + center - size / 2;
-        internal Vector3 max => transform.position + center + size / 2;
+        internal Vector3 min => transform.position - size / 2;
+        internal Vector3 max => transform.position + size / 2;
     }
 
     // Moves without a collision response.

@@ -9,7 +9,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => Engine.step;
-        public static float fixedDeltaTime => Engine.step;
         public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
     }
