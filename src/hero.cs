@@ -32,7 +32,7 @@ public class hero : MonoBehaviour
 		
 		if (Input.GetButton ("Jump"))
 			jump ();
-		if (!grounded)
+		else if (!grounded)
 			grav_fall ();
 	}
 
@@ -61,12 +61,8 @@ public class hero : MonoBehaviour
 
 	public virtual void OnTriggerStay (Collider other)
 	{
-		// Any other overlapping trigger sets grounded to false, even while ground is still
-		// touched.
 		if (other.CompareTag ("ground"))
 			grounded = true;
-		else
-			grounded = false;
 	}
 
 	public virtual void OnTriggerExit (Collider other)

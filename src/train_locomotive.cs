@@ -94,8 +94,10 @@ public  class train_locomotive : MonoBehaviour {
 				train_is_moving = true;
 			} 
 		} else if (gui.state == "reset") {
-			// Runs every frame while in "reset", so a delayed trail marker is queued each frame.
-			StartCoroutine(create_start_waypoint());
+			// Runs every frame while in "reset"; one delayed start marker is queued at a time, and
+			// only the one placed as the reset ends outlives it.
+			if(!placing_start_waypoint)
+				StartCoroutine(create_start_waypoint());
 			train_has_stopped = false;
 			train_is_moving = false;
 			iTween.RotateTo(gameObject, starting_rotation, 0.2f);
@@ -223,10 +225,13 @@ public  class train_locomotive : MonoBehaviour {
 		rigidbody.freezeRotation = false;
 	}
 
+	private bool placing_start_waypoint = false;
 	public virtual IEnumerator  create_start_waypoint (){
+		placing_start_waypoint = true;
 		yield return null;
 		yield return null;
 		Instantiate(wagon_waypoint_prefab, transform.position, transform.rotation);
+		placing_start_waypoint = false;
 		
 	} 
 	

@@ -76,7 +76,8 @@ public  class train_segment_waypoint : MonoBehaviour {
 			if(type == 3)
 				return;
 			//have exactly one instance of yourself on your starting location
-			StartCoroutine(create_start_waypoint());
+			if(!placing_start_waypoint)
+				StartCoroutine(create_start_waypoint());
 		}
 	}
 
@@ -110,10 +111,13 @@ public  class train_segment_waypoint : MonoBehaviour {
 		}
 	}
 	 
+	private bool placing_start_waypoint = false;
 	public virtual IEnumerator  create_start_waypoint (){
+		placing_start_waypoint = true;
 		yield return null;
 		yield return null;
 		Instantiate(wagon_waypoint_prefab, transform.position, transform.rotation);
+		placing_start_waypoint = false;
 		
 	} 
 

@@ -72,6 +72,8 @@ public class PieceTests : Scene {
 		runner.AddComponent<hero>();
 		Node(0, -1, 0, "ground", 1.2f, true).GetComponent<Collider>().size = new Vector3(100, 1.2f, 1);
 		Node(3, 0, 0, box: 1, trigger: true).AddComponent<obstacle>();
+		// Another trigger along the run must not unground the runner.
+		Node(0, 0, 0, box: 1, trigger: true).GetComponent<Collider>().size = new Vector3(100, 1, 1);
 		var view = Node(0, 3, -5).AddComponent<main_camera>();
 		view.target = runner;
 		Engine.Run(1);
@@ -83,7 +85,7 @@ public class PieceTests : Scene {
 		Assert.Equal(1, Vector3.Dot(view.transform.forward, (runner.transform.position - view.transform.position).normalized), 3);
 		Engine.SetButton("Jump", true);
 		Engine.Run(0.5f);
-		Assert.Equal(0.2f, runner.transform.position.y, 0.01f);
+		Assert.Equal(2.5f, runner.transform.position.y, 0.01f);
 		Assert.False(runner.GetComponent<hero>().grounded);
 		Engine.SetButton("Jump", false);
 		Engine.Run(0.5f);

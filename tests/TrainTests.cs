@@ -112,7 +112,7 @@ public class TrainTests : Scene {
 		Engine.Run(0.5f);
 		Assert.Equal(new Vector3(0, 0, -1.5f), wagon.transform.position);
 		Assert.Equal("waypoint", waypoint.tag);
-		Assert.NotEqual(0, Count<waypoint_wagon>());
+		Assert.Equal(2, Count<waypoint_wagon>());
 	}
 
 	[Fact]
