@@ -32,8 +32,9 @@ public class checkpoint_activator : MonoBehaviour {
 			if (waypoint_a_04) waypoint_a_04.tag = "waypoint_inactive";
 			if (waypoint_a_05) waypoint_a_05.tag = "waypoint_inactive";
 			if (waypoint_a_06) waypoint_a_06.tag = "waypoint_inactive";
-			// Each entry starts its own restore, so overlapping entries each restore after their
-			// own delay.
+			// A new entry replaces the pending restore, so the waypoints stay inactive for delay
+			// seconds after the last entry.
+			StopAllCoroutines();
 			StartCoroutine(reset_waypoints ());
 		}
 	}

@@ -29,6 +29,7 @@ public class sound_source : MonoBehaviour
     public virtual IEnumerator Start()
     {
         audio.clip = sound_normal;
+        music_on = true;
         // On level 0 the music begins only after a 3.75 second pause; later levels start it at
         // once.
         if (Application.loadedLevel == 0)
@@ -41,7 +42,6 @@ public class sound_source : MonoBehaviour
         {
             audio.Play();
         }
-        music_on = true;
     }
     
     public virtual void Awake()

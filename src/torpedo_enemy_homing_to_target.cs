@@ -41,6 +41,8 @@ public class torpedo_enemy_homing_to_target : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator  self_destruct ()
 	{
+		if (!renderer.enabled)
+			yield break;
 		Instantiate (explosion, transform.position, transform.rotation);
 		renderer.enabled = false;
 		yield return new WaitForSeconds (1);
@@ -50,8 +52,6 @@ public class torpedo_enemy_homing_to_target : MonoBehaviour
 
 	public virtual void OnTriggerEnter (Collider other)
 	{
-		// Hitting a defence target shortly before the timer runs out can start self_destruct
-		// twice.
 		if (other.CompareTag ("defence_target"))
 			StartCoroutine (self_destruct ());
 	}

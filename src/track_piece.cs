@@ -56,11 +56,11 @@ public class track_piece : MonoBehaviour
     }
     
     /// <summary>
-    /// Hides the highlight only in delete mode, so a mode change while hovering can leave it shown.
+    /// Hides the highlight when the pointer leaves, whatever the mode is by then.
     /// </summary>
     public virtual void OnMouseExit()
     {
-        if (gui.track_type == "delete" && light_up_box)
+        if (light_up_box)
         {
             light_up_box.renderer.enabled = false;
         }

@@ -206,8 +206,11 @@ public  class train_locomotive : MonoBehaviour {
 		//yield on nothing to keep the scene up to date
 		yield return null;
 		//in case we got moved earlier, re-reset our position
-		if(gui.state != "in_game" && gui.state != "reset")
+		if(gui.state != "in_game" && gui.state != "reset") {
+			rigidbody.freezeRotation = false;
+			is_resetting = false;
 			yield break;
+		}
 		iTween.Stop();
 		transform.position = starting_position;
 		transform.localEulerAngles = starting_rotation;
@@ -215,14 +218,18 @@ public  class train_locomotive : MonoBehaviour {
 		current_target = null;
 		//acquire a new target
 		current_target = find_closest_waypoint();
-		if(gui.state != "in_game" && gui.state != "reset")
+		if(gui.state != "in_game" && gui.state != "reset") {
+			rigidbody.freezeRotation = false;
+			is_resetting = false;
 			yield break;
+		}
 		iTween.Stop();
 		transform.position = starting_position;
 		transform.localEulerAngles = starting_rotation;
 		iTween.RotateTo(gameObject, starting_rotation, 0.2f);
 		// Rotation is frozen for the whole restore so physics cannot twist the train mid-reset.
 		rigidbody.freezeRotation = false;
+		is_resetting = false;
 	}
 
 	private bool placing_start_waypoint = false;

@@ -139,8 +139,10 @@ public  class train_segment_waypoint : MonoBehaviour {
 		//yield on nothing to keep the scene up to date
 		yield return null;
 		//in case we got moved earlier, re-reset our position
-		if(gui.state != "in_game" && gui.state != "reset")
+		if(gui.state != "in_game" && gui.state != "reset") {
+			rigidbody.freezeRotation = false;
 			yield break;
+		}
 		iTween.Stop();
 		transform.position = starting_position;
 		transform.localEulerAngles = starting_rotation;
@@ -148,8 +150,10 @@ public  class train_segment_waypoint : MonoBehaviour {
 		current_target = null;
 		//acquire a new target
 		current_target = find_closest_waypoint();
-		if(gui.state != "in_game" && gui.state != "reset")
+		if(gui.state != "in_game" && gui.state != "reset") {
+			rigidbody.freezeRotation = false;
 			yield break;
+		}
 		iTween.Stop();
 		transform.position = starting_position;
 		transform.localEulerAngles = starting_rotation;

@@ -158,6 +158,8 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 
+        public void StopAllCoroutines() => Engine.coroutines.ForEach(c => c.done |= c.owner == this);
+
         public static void print(object message) => Debug.Log(message);
 
         internal override Component Clone()
