@@ -61,7 +61,6 @@ public class sound_source : MonoBehaviour
     
     public virtual void Update()
     {
-        var true_value = true;
         // GetKey fires every frame the key is held; switch_music_off ignores repeats for 0.35
         // seconds.
         if (Input.GetKey(KeyCode.M))
@@ -75,7 +74,7 @@ public class sound_source : MonoBehaviour
         }
         // Volume is forced each frame from music_on, so any volume set elsewhere is overwritten
         // here.
-        if (music_on == true_value)
+        if (music_on)
         {
             audio.volume = 1.0F;
         }
@@ -113,12 +112,11 @@ public class sound_source : MonoBehaviour
     /// </summary>
     public virtual IEnumerator switch_music_off()
     {
-        var true_value = true;
-        if (recently_switched_sound_modes == true_value)
+        if (recently_switched_sound_modes)
         {
             yield break;
         }
-        if (music_on == true_value)
+        if (music_on)
         {
             recently_switched_sound_modes = true;
             music_on = false;
@@ -142,8 +140,7 @@ public class sound_source : MonoBehaviour
     /// </summary>
     public virtual void start_audio()
     {
-        var true_value = true;
-        if (audio_started == true_value)
+        if (audio_started)
         {
             return;
         }

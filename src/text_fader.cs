@@ -25,8 +25,7 @@ public class text_fader : MonoBehaviour
     
     public virtual void Update()
     {
-        var true_value = true;
-        if (transparency_activated == true_value)
+        if (transparency_activated)
         {
             fade_out();
         }

@@ -35,8 +35,7 @@ public class text_mover : MonoBehaviour
     
     public virtual void Update()
     {
-        var true_value = true;
-        if (is_moving == true_value)
+        if (is_moving)
         {
             // Translation values are speeds per second, scaled by frame time.
             transform.Translate(translation_x * Time.deltaTime, translation_y * Time.deltaTime, translation_z * Time.deltaTime);
