@@ -31,7 +31,6 @@ public class homing_missile : MonoBehaviour
 			RaycastHit hit;
 			
 			if (Physics.Raycast (ray, out hit)) {
-				Vector3 tpoint = hit.point;
 				print ("HIT SOMETHING");
 				target = hit.transform;
 			}

@@ -20,7 +20,7 @@ public class KongregateAPI : MonoBehaviour
     {
 		isKongregate = true;
 		Debug.Log("ON KONG");
-		var values = ((string)userInfoString).Split ("|" [0]);
+		var values = ((string)userInfoString).Split ('|');
 		userId = int.Parse ( values[0] );
 		username = values[1];
 		gameAuthToken = values[2];

@@ -34,8 +34,7 @@ public class test_torpedo : MonoBehaviour
 	{
 		{
 			Destroy (gameObject);
-			Transform clone = null;
-			clone = Instantiate (explosion, transform.position, transform.rotation) as Transform;
+			Instantiate (explosion, transform.position, transform.rotation);
 		}
 	}
 

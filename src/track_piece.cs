@@ -43,10 +43,7 @@ public class track_piece : MonoBehaviour
         {
             if (gui.track_type == "delete")
             {
-                if (gui.track_type == "delete")
-                {
-                    delete_self = true;
-                }
+                delete_self = true;
             }
             else
             {

@@ -29,7 +29,6 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Vector3 point;
         public float distance;
         public Collider collider;
         public Transform transform => collider.transform;
@@ -49,7 +48,7 @@ namespace UnityEngine
             {
                 float enter = Enter(ray, c.min, c.max);
                 if (enter >= 0 && enter <= hitInfo.distance)
-                    hitInfo = new RaycastHit { point = ray.origin + ray.direction * enter, distance = enter, collider = c };
+                    hitInfo = new RaycastHit { distance = enter, collider = c };
             }
             return hitInfo.collider != null;
         }
