@@ -43,30 +43,26 @@ public class checkpoint_switcher : MonoBehaviour {
 	void switch_waypoints () {
 		if (direction == "left") {
 			if (type == "split_left") {
-				var new_rotation = 0;
-				var y1 = transform.localEulerAngles;
-				y1.y = new_rotation;
-				transform.localEulerAngles = y1;
+				var new_rotation = transform.localEulerAngles;
+				new_rotation.y = 0;
+				transform.localEulerAngles = new_rotation;
 			} else if (type == "split_right") {
-				var new_rotation = 180;
-				var y1 = transform.localEulerAngles;
-				y1.y = new_rotation;
-				transform.localEulerAngles = y1;
+				var new_rotation = transform.localEulerAngles;
+				new_rotation.y = 180;
+				transform.localEulerAngles = new_rotation;
 			}
 			direction = "right";
 			checkpoints_left.activated = false;
 			checkpoints_right.activated = true;
 		} else if (direction == "right") {
 			if (type == "split_left") {
-				var new_rotation = 90;
-				var y1 = transform.localEulerAngles;
-				y1.y = new_rotation;
-				transform.localEulerAngles = y1;
+				var new_rotation = transform.localEulerAngles;
+				new_rotation.y = 90;
+				transform.localEulerAngles = new_rotation;
 			} else if (type == "split_right") {
-				var new_rotation = 90;
-				var y1 = transform.localEulerAngles;
-				y1.y = new_rotation;
-				transform.localEulerAngles = y1;
+				var new_rotation = transform.localEulerAngles;
+				new_rotation.y = 90;
+				transform.localEulerAngles = new_rotation;
 			}
 			direction = "left";
 			checkpoints_left.activated = true;

@@ -14,10 +14,7 @@ public  class train_locomotive : MonoBehaviour {
 	
 	private Vector3 starting_position;
 	private Vector3 starting_rotation;
-	/// <summary>
-	/// Held as an object and cast back to Quaternion wherever it is restored.
-	/// </summary>
-	private object starting_quaternions;
+	private Quaternion starting_quaternions;
 	
 	public GameObject wagon_01;
 	public GameObject wagon_02;
@@ -102,15 +99,15 @@ public  class train_locomotive : MonoBehaviour {
 			train_is_moving = false;
 			iTween.RotateTo(gameObject, starting_rotation, 0.2f);
 			current_target = null;
-			transform.rotation = (Quaternion)starting_quaternions;
+			transform.rotation = starting_quaternions;
 		}else if (gui.state == "in_game") {
 			current_target = null;
-			transform.rotation = (Quaternion)starting_quaternions;
+			transform.rotation = starting_quaternions;
 		} else 
 		train_has_stopped = false;
 		
 		// Uses UnityEngine.Object's bool conversion, so a destroyed target counts as absent.
-		if((bool)current_target) {
+		if(current_target) {
 			if (Vector3.Distance(gameObject.transform.position, current_target.transform.position) <= cut_off_distance ) {
 				train_has_stopped = false;
 			}
@@ -130,7 +127,7 @@ public  class train_locomotive : MonoBehaviour {
 		iTween.Stop();
 		transform.position = starting_position;
 		transform.localEulerAngles = starting_rotation; 
-		transform.rotation = (Quaternion)starting_quaternions;
+		transform.rotation = starting_quaternions;
 	}
 	 
 	public virtual void  change_mesh_orientation (){

@@ -21,7 +21,7 @@ public  class train_segment_waypoint : MonoBehaviour {
 	//waypoint reset state stuff
 	private Vector3 starting_position;
 	private Vector3 starting_rotation;
-	private object starting_quaternions;
+	private Quaternion starting_quaternions;
 
 	public GameObject wagon_waypoint_prefab;
 	
@@ -65,13 +65,13 @@ public  class train_segment_waypoint : MonoBehaviour {
 			} 
 		} else if (gui.state == "in_game") {
 			current_target = null;
-			transform.rotation = (Quaternion)starting_quaternions;
+			transform.rotation = starting_quaternions;
 			// Starts a coroutine every frame in "in_game"; has_reset lets only the first of them
 			// act.
 			StartCoroutine (reset_basics());
 		} else if (gui.state == "reset") {
 			current_target = null;
-			transform.rotation = (Quaternion)starting_quaternions;
+			transform.rotation = starting_quaternions;
 
 			if(type == 3)
 				return;
@@ -90,7 +90,7 @@ public  class train_segment_waypoint : MonoBehaviour {
 		iTween.Stop();
 		transform.position = starting_position;
 		transform.localEulerAngles = starting_rotation;  
-		transform.rotation = (Quaternion)starting_quaternions;
+		transform.rotation = starting_quaternions;
 	}
 	
 	private int counter = 0;
