@@ -51,7 +51,7 @@ public class camera_movement : MonoBehaviour
 	/// <summary>
 	/// Any string not listed here does nothing.
 	/// </summary>
-	public virtual void  move(System.String type)
+	public virtual void  move(string type)
 	{
 		float step = speed * Time.deltaTime;
 		if (type == "up")

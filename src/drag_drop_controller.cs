@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class drag_drop_controller : MonoBehaviour
 {
-	private Transform @object;
+	private Transform dragged_object;
 	private Vector3 offSet;
 
 	public drag_drop_controller ()
@@ -19,22 +19,22 @@ public class drag_drop_controller : MonoBehaviour
 		
 		if (Input.GetButtonDown ("Fire1")) {
 			// A press while something is already held keeps that object.
-			if (!@object) {
+			if (!dragged_object) {
 				var hit = new RaycastHit ();
 				if (Physics.Raycast (ray, out hit, Mathf.Infinity)) {
-					@object = hit.transform;
+					dragged_object = hit.transform;
 					// The offset from the ray origin keeps the object from snapping to the cursor
 					// when the drag begins.
-					offSet = (@object.position - ray.origin);
+					offSet = (dragged_object.position - ray.origin);
 				}
 			}
 		} 
 		else if (Input.GetButtonUp ("Fire1")) {
-			@object = null;
+			dragged_object = null;
 		}
 		
-		if (@object) {
-			@object.position = new Vector3 (ray.origin.x + offSet.x, @object.position.y, ray.origin.z + offSet.z);
+		if (dragged_object) {
+			dragged_object.position = new Vector3 (ray.origin.x + offSet.x, dragged_object.position.y, ray.origin.z + offSet.z);
 		}
 	}
 

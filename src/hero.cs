@@ -22,10 +22,6 @@ public class hero : MonoBehaviour
 		fall_speed = 5;
 	}
 
-	static hero ()
-	{
-	}
-
 	public virtual void Update ()
 	{
 		run ();

@@ -13,10 +13,6 @@ public class test_target : MonoBehaviour
 	{
 	}
 
-	static test_target ()
-	{
-	}
-
 	/// <summary>
 	/// Publishes this object's position through statics; casting to int drops the fraction toward
 	/// zero, so 2.7 and -2.7 give 2 and -2.

@@ -19,11 +19,9 @@ public class test_torpedo : MonoBehaviour
 	/// </summary>
 	public virtual void Update ()
 	{
-		{
-			if (home == 1) {
-				transform.LookAt (a_target);
-				transform.Translate (0, 0, speed * Time.deltaTime);	
-			}
+		if (home == 1) {
+			transform.LookAt (a_target);
+			transform.Translate (0, 0, speed * Time.deltaTime);	
 		}
 	}
 
@@ -32,10 +30,8 @@ public class test_torpedo : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter (Collider other)
 	{
-		{
-			Destroy (gameObject);
-			Instantiate (explosion, transform.position, transform.rotation);
-		}
+		Destroy (gameObject);
+		Instantiate (explosion, transform.position, transform.rotation);
 	}
 
 	/// <summary>
@@ -43,10 +39,8 @@ public class test_torpedo : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator  Main ()
 	{
-		{
-			yield return new WaitForSeconds (0.25f);
-			home = 1;
-		}
+		yield return new WaitForSeconds (0.25f);
+		home = 1;
 	}
 
 }

@@ -19,10 +19,8 @@ public class torpedo_explosion : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator  Main ()
 	{
-		{
-			yield return new WaitForSeconds (self_destruct_time);
-			Destroy (gameObject);
-		}
+		yield return new WaitForSeconds (self_destruct_time);
+		Destroy (gameObject);
 	}
 
 }
