@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The smaller pieces (P1 to P10).
+/// The smaller pieces.
 /// </summary>
 public class PieceTests : Scene {
 	static airship Airship () {
@@ -19,7 +19,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P1_the_airship_flies_turns_banks_and_fires () {
+	public void the_airship_flies_turns_banks_and_fires () {
 		airship ship = Airship();
 		Engine.SetAxis("Horizontal", 1);
 		Engine.Run(0.5f);
@@ -66,7 +66,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P2_the_runner_runs_jumps_falls_and_clears_obstacles () {
+	public void the_runner_runs_jumps_falls_and_clears_obstacles () {
 		GameObject runner = Node(tag: "hero", box: 1);
 		runner.AddComponent<Rigidbody>();
 		runner.AddComponent<hero>();
@@ -94,7 +94,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P3_the_homing_missile_turns_toward_its_target_and_a_click_picks_another () {
+	public void the_homing_missile_turns_toward_its_target_and_a_click_picks_another () {
 		Camera();
 		var missile = Node(0, 0, -3).AddComponent<homing_missile>();
 		missile.target = Node(9, 0, -3).transform;
@@ -109,7 +109,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P4_the_test_torpedo_waits_then_chases_and_explodes_on_contact () {
+	public void the_test_torpedo_waits_then_chases_and_explodes_on_contact () {
 		GameObject target = Node(2.7f, -2.7f, 5, box: 1, trigger: true);
 		target.AddComponent<test_target>();
 		var torpedo = Node(box: 1).AddComponent<test_torpedo>();
@@ -136,7 +136,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P5_the_enemy_torpedo_aims_once_and_explodes_on_a_defence_target () {
+	public void the_enemy_torpedo_aims_once_and_explodes_on_a_defence_target () {
 		torpedo_enemy_homing_to_target torpedo = EnemyTorpedo(Node(8, 0, 5, "defence_target", 1, true));
 		Engine.Run(0.98f);
 		Assert.Equal(4.9f, torpedo.transform.position.z, 0.01f);
@@ -162,7 +162,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P6_translation_moves_forward_at_its_random_speed () {
+	public void translation_moves_forward_at_its_random_speed () {
 		var mover = Node().AddComponent<translation>();
 		Engine.Run(1);
 		Assert.InRange(mover.speed, 3, 10);
@@ -170,7 +170,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P7_ten_bullets_destroy_an_enemy_which_drops_money () {
+	public void ten_bullets_destroy_an_enemy_which_drops_money () {
 		var enemy = Node(box: 1, trigger: true).AddComponent<enemy_test>();
 		enemy.money_01 = Engine.Prefab("money");
 		enemy.money_01.tag = "money";
@@ -199,7 +199,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P8_a_held_press_drags_the_object_under_the_pointer_across_x_and_z () {
+	public void a_held_press_drags_the_object_under_the_pointer_across_x_and_z () {
 		Camera().AddComponent<drag_drop_controller>();
 		GameObject held = Node(1, 0.5f, 1, box: 1);
 		Point(held);
@@ -216,7 +216,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P9_the_pointer_at_an_edge_or_corner_pans_the_camera_that_way () {
+	public void the_pointer_at_an_edge_or_corner_pans_the_camera_that_way () {
 		var view = Node().AddComponent<camera_movement>();
 		// each second at an edge adds to where the camera stands
 		var expected = new (float x, float y, float moved_x, float moved_y)[] {
@@ -230,7 +230,7 @@ public class PieceTests : Scene {
 	}
 
 	[Fact]
-	public void P10_the_kongregate_link_spawns_connects_and_submits_a_stat () {
+	public void the_kongregate_link_spawns_connects_and_submits_a_stat () {
 		var controller = Node().AddComponent<kongregateAPI_controller>();
 		controller.api_object = Prefab<KongregateAPI>();
 		Engine.Run(0.08f);

@@ -2,12 +2,11 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Credits, intro text, demo markers, music, hover helpers, arrows, timed removal and the toggle
-/// (T11 to T18).
+/// Credits, intro text, demo markers, music, hover helpers, arrows, timed removal and the toggle.
 /// </summary>
 public class ShowTests : Scene {
 	[Fact]
-	public void T11_the_credit_camera_turns_twice_then_completes_the_game () {
+	public void the_credit_camera_turns_twice_then_completes_the_game () {
 		var credits = Node().AddComponent<credit_camera>();
 		credits.extra_delay = 1;
 		Engine.Run(2.9f);
@@ -31,7 +30,7 @@ public class ShowTests : Scene {
 	}
 
 	[Fact]
-	public void T12_intro_text_moves_and_fades_then_goes () {
+	public void intro_text_moves_and_fades_then_goes () {
 		var mover = Node().AddComponent<text_mover>();
 		mover.delay_time = mover.move_time = mover.self_destruct_delay = 1;
 		mover.translation_x = 2;
@@ -61,7 +60,7 @@ public class ShowTests : Scene {
 	}
 
 	[Fact]
-	public void T13_a_demo_marker_hides_unless_in_demo () {
+	public void a_demo_marker_hides_unless_in_demo () {
 		var marker = Node().AddComponent<demo_invisible>();
 		var shown = marker.gameObject.AddComponent<Renderer>();
 		Engine.Run(0.48f);
@@ -89,7 +88,7 @@ public class ShowTests : Scene {
 	}
 
 	[Fact]
-	public void T14_music_starts_late_on_the_first_level_toggles_on_M_and_outlives_the_level () {
+	public void music_starts_late_on_the_first_level_toggles_on_M_and_outlives_the_level () {
 		GameObject music = Music();
 		Manager(music);
 		Engine.Run(3.7f);
@@ -141,7 +140,7 @@ public class ShowTests : Scene {
 	}
 
 	[Fact]
-	public void T15_hover_flags_follow_the_pointer () {
+	public void hover_flags_follow_the_pointer () {
 		Camera();
 		var cylinder = Node(-2, box: 1).AddComponent<floor_cylinder>();
 		var over = Node(0, box: 1).AddComponent<mouse_over>();
@@ -163,7 +162,7 @@ public class ShowTests : Scene {
 	}
 
 	[Fact]
-	public void T16_a_navigation_arrow_lights_up_and_activates_for_half_a_second () {
+	public void a_navigation_arrow_lights_up_and_activates_for_half_a_second () {
 		Camera();
 		var nav = Node(box: 1).AddComponent<arrow>();
 		var shown = nav.gameObject.AddComponent<Renderer>();
@@ -186,7 +185,7 @@ public class ShowTests : Scene {
 	}
 
 	[Fact]
-	public void T17_timed_removal () {
+	public void timed_removal () {
 		var timed = Node().AddComponent<selfDestruct>();
 		timed.delay = 0.5f;
 		var explosion = Node().AddComponent<torpedo_explosion>();
@@ -200,7 +199,7 @@ public class ShowTests : Scene {
 	}
 
 	[Fact]
-	public void T18_the_destroy_toggle_sets_and_clears () {
+	public void the_destroy_toggle_sets_and_clears () {
 		var toggle = Node().AddComponent<toggling>();
 		Engine.Frame();
 		Assert.Contains("destroy", Engine.drawn);

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Placed track tiles, switchers and checkpoints (T1 to T4).
+/// Placed track tiles, switchers and checkpoints.
 /// </summary>
 public class TrackTests : Scene {
 	// A floor tile holding a placed piece, as the board holds one.
@@ -23,7 +23,7 @@ public class TrackTests : Scene {
 	}
 
 	[Fact]
-	public void T1_a_click_in_game_turns_the_track () {
+	public void a_click_in_game_turns_the_track () {
 		Camera();
 		tile_placeable tile = Tile("straight", 0);
 		gui.state = "in_game";
@@ -50,7 +50,7 @@ public class TrackTests : Scene {
 	}
 
 	[Fact]
-	public void T2_delete_mode_removes_the_tile_and_returns_the_piece () {
+	public void delete_mode_removes_the_tile_and_returns_the_piece () {
 		Camera();
 		tile_placeable tile = Tile("ramp", 0);
 		tile.particles = Prefab<selfDestruct>();
@@ -83,7 +83,7 @@ public class TrackTests : Scene {
 	}
 
 	[Fact]
-	public void T3_a_click_flips_the_switcher () {
+	public void a_click_flips_the_switcher () {
 		Camera();
 		checkpoint_switcher switcher = Switcher();
 		gui.state = "in_game";
@@ -110,7 +110,7 @@ public class TrackTests : Scene {
 	}
 
 	[Fact]
-	public void T4_the_locomotive_entering_a_checkpoint_switches_its_waypoints_off_for_a_while () {
+	public void the_locomotive_entering_a_checkpoint_switches_its_waypoints_off_for_a_while () {
 		var checkpoint = Node(box: 1, trigger: true).AddComponent<checkpoint_activator>();
 		checkpoint.delay = 1;
 		checkpoint.waypoint_a_01 = Waypoint(5);

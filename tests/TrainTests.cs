@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The locomotive and its wagons (T5 to T10).
+/// The locomotive and its wagons.
 /// </summary>
 public class TrainTests : Scene {
 	static GameObject Marker (int type) {
@@ -37,7 +37,7 @@ public class TrainTests : Scene {
 	}
 
 	[Fact]
-	public void T5_the_locomotive_drives_through_waypoints_and_stops_at_the_last () {
+	public void the_locomotive_drives_through_waypoints_and_stops_at_the_last () {
 		train_locomotive locomotive = Locomotive();
 		GameObject first = Waypoint(0, 3, 1.2f), last = Waypoint(3, 4, 0.2f);
 		gui.state = "train_go";
@@ -56,7 +56,7 @@ public class TrainTests : Scene {
 	}
 
 	[Fact]
-	public void T6_a_wagon_follows_its_markers_and_drops_its_own () {
+	public void a_wagon_follows_its_markers_and_drops_its_own () {
 		train_segment_waypoint wagon = Wagon(2, 0);
 		GameObject prefab = Marker(2);
 		var near = (GameObject)Object.Instantiate(prefab, new Vector3(0, 0, 2), Quaternion.identity);
@@ -92,7 +92,7 @@ public class TrainTests : Scene {
 	}
 
 	[Fact]
-	public void T7_reset_puts_the_train_back () {
+	public void reset_puts_the_train_back () {
 		train_locomotive locomotive = Locomotive();
 		train_segment_waypoint wagon = Wagon(2, -1.5f);
 		GameObject waypoint = Waypoint(2, 2, 1.2f);
@@ -116,7 +116,7 @@ public class TrainTests : Scene {
 	}
 
 	[Fact]
-	public void T8_a_follow_wagon_closes_up_on_its_follow_point_while_the_train_goes () {
+	public void a_follow_wagon_closes_up_on_its_follow_point_while_the_train_goes () {
 		GameObject body = Node();
 		body.AddComponent<CharacterController>();
 		var wagon = body.AddComponent<train_segment_follow>();
@@ -134,7 +134,7 @@ public class TrainTests : Scene {
 	}
 
 	[Fact]
-	public void T9_the_locomotive_takes_its_orientation_from_mesh_marker_and_target () {
+	public void the_locomotive_takes_its_orientation_from_mesh_marker_and_target () {
 		train_locomotive locomotive = Locomotive();
 		locomotive.self = locomotive.gameObject.AddComponent<MeshFilter>();
 		locomotive.mesh_west = new Mesh();
@@ -162,7 +162,7 @@ public class TrainTests : Scene {
 	}
 
 	[Fact]
-	public void T10_the_saved_colour_paints_the_locomotive () {
+	public void the_saved_colour_paints_the_locomotive () {
 		color_changer changer = Painted(5);
 		Assert.Same(changer.color_05, changer.renderer.material);
 		Assert.Same(changer.color_05, color_changer.chosen_color_normal);
